@@ -42,7 +42,7 @@ public class Map : MonoBehaviour {
 		ShowTargets();
 		// World x maps to map x as x/1.8286 + 2.5. z is flipped from 356.05, so higher z is drawn
 		// nearer the top. The pivot adds 7.5, half the 15-pixel icon, to turn about its centre.
-		GUIUtility.RotateAroundPivot(player.transform.eulerAngles.y, new Vector2(player.position.x/1.8286f+2.5f+7.5f, (356.05f-player.position.z)/1.825897f+7.5f));
+		GUIUtility.RotateAroundPivot(player.transform.eulerAngles.y, new Vector2(player.position.x/1.8286f+2.5f+7.5f, (356.05f-player.position.z)/1.825897f+2.5f+7.5f));
 		GUI.DrawTexture(new Rect(player.position.x/1.8286f+2.5f, (356.05f-player.position.z)/1.825897f+2.5f,15,15), pointerTexture);
 	}
 	
