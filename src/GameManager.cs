@@ -22,7 +22,7 @@ public class GameManager : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        CheckForRateUs();
     }
 
 
