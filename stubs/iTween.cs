@@ -25,7 +25,7 @@ public class iTween : MonoBehaviour
 	void Update ()
 	{
 		if (args == null) return;
-		float delay = Convert.ToSingle (args["delay"] ?? 0), time = Convert.ToSingle (args["time"] ?? 1);
+		float delay = Convert.ToSingle (args["delay"]), time = Convert.ToSingle (args["time"]);
 		if (elapsed <= delay) from = transform.position;
 		elapsed += Time.deltaTime;
 		if (elapsed <= delay) return;
