@@ -40,9 +40,11 @@ public class MyCarControl : MonoBehaviour {
 				// require speed under 2.
 				if (((angleDifference<-87 && angleDifference>-98)|| (angleDifference>265.5 && angleDifference<275)||(angleDifference>75 && angleDifference<100))){
 					if(rigidbody.velocity.magnitude<2){
-						// Each cleared lot is destroyed so it cannot be counted again. The level
-						// completes when the count reaches 0.
+						// Each cleared lot is turned off at once, so that further physics steps of this
+						// frame cannot count it again, and destroyed. The level completes when the count
+						// reaches 0.
 						Constants.totalParkingLots--;
+						collider.gameObject.SetActive(false);
 						if(Constants.totalParkingLots==0){
 							ParkingComplete();
 							Destroy(collider.gameObject);
