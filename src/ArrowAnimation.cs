@@ -4,7 +4,7 @@ public class ArrowAnimation : MonoBehaviour
 {
     public float animationFactor;
     private bool upDownStatus;
-    private float verticalposotiont;
+    private float verticalPosition;
 
     // Use this for initialization
     void Start()
@@ -13,7 +13,7 @@ public class ArrowAnimation : MonoBehaviour
         // Overrides any Inspector value so every run starts from rest.
         animationFactor = 0.0f;
 
-        verticalposotiont = this.transform.position.y;
+        verticalPosition = this.transform.position.y;
        
         upDownStatus = true;
     }
@@ -26,7 +26,7 @@ public class ArrowAnimation : MonoBehaviour
         if (upDownStatus)
         {
             animationFactor = animationFactor + 0.02f;
-            verticalposotiont = verticalposotiont + animationFactor;
+            verticalPosition = verticalPosition + animationFactor;
 
             if (animationFactor > 1)
             {
@@ -37,7 +37,7 @@ public class ArrowAnimation : MonoBehaviour
         {
             animationFactor = animationFactor - 0.02f;
 
-            verticalposotiont = verticalposotiont - animationFactor;
+            verticalPosition = verticalPosition - animationFactor;
 
             this.transform.position = new Vector3(this.transform.position.x,(this.transform.position.y - animationFactor) ,this.transform.position.z);
             
@@ -49,6 +49,6 @@ public class ArrowAnimation : MonoBehaviour
         }
 
         // Only y is driven; x and z are kept.
-        this.transform.position = new Vector3(this.transform.position.x, verticalposotiont, this.transform.position.z);
+        this.transform.position = new Vector3(this.transform.position.x, verticalPosition, this.transform.position.z);
     }
 }
